@@ -11,6 +11,13 @@ const string help = "Commands: click OBJECT METHOD | tap [OBJECT] | walk OBJECT 
 Scenes.Register();
 EngineHost.Load(0);
 Console.WriteLine(help);
+// A frame for the command, and one more after a scene load, so that the new scene has started.
+void Frame()
+{
+	int level = Application.loadedLevel;
+	EngineHost.Frame(step);
+	if (Application.loadedLevel != level) EngineHost.Frame(step);
+}
 string line;
 while (!EngineHost.quit && (line = Console.ReadLine()) != null)
 {
@@ -22,12 +29,12 @@ while (!EngineHost.quit && (line = Console.ReadLine()) != null)
 	{
 		// A UI button wired to that method of the object's script.
 		named.SendMessage(rest[(cut + 1)..]);
-		EngineHost.Frame(step);
+		Frame();
 	}
 	else if (verb == "tap")
 	{
 		EngineHost.Tap(named);
-		EngineHost.Frame(step);
+		Frame();
 	}
 	else if (verb == "walk" && named)
 	{
@@ -36,7 +43,7 @@ while (!EngineHost.quit && (line = Console.ReadLine()) != null)
 		var trigger = named.GetComponent<Collider>();
 		if (body && body.enabled && named.activeInHierarchy && trigger && trigger.enabled) EngineHost.Trigger(named, body);
 		else Console.WriteLine("The player can't walk into " + rest);
-		EngineHost.Frame(step);
+		Frame();
 	}
 	else if (verb == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) EngineHost.Run(seconds, step);
 	else if (verb == "hold" || verb == "release") EngineHost.Hold(rest, verb == "hold");

@@ -121,7 +121,7 @@ public static class Scenes
 		{
 			var car = new GameObject("car" + c, typeof(BoxCollider), typeof(AudioSource), typeof(car_movement)).GetComponent<car_movement>();
 			float x = 50 * c;
-			car.transform.position = new Vector3(x, 0, 0);
+			car.transform.position = new Vector3(x - 4, 0, 4);
 			car.point1 = Point("car" + c + " point1", x, 12);
 			car.point2 = Point("car" + c + " point2", x + 12, 12);
 			car.point3 = Point("car" + c + " point3", x + 12, 0);
