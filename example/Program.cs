@@ -31,7 +31,7 @@ while (!EngineHost.quit && (line = Console.ReadLine()) != null)
 		named.SendMessage(rest[(cut + 1)..]);
 		Frame();
 	}
-	else if (verb == "tap")
+	else if (verb == "tap" && (named || rest == ""))
 	{
 		EngineHost.Tap(named);
 		Frame();

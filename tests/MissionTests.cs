@@ -197,20 +197,26 @@ public class MissionTests
 		Assert.False(fresh.isPlaying);
 	}
 
+	// The points, numbered from 1, that the mover comes to, in order, until it has come to that many.
+	static int[] Visits(Transform mover, int count, params Transform[] points)
+	{
+		var visits = new System.Collections.Generic.List<int>();
+		for (int i = 0; i < 3000 && visits.Count < count; i++)
+		{
+			EngineHost.Frame(Step);
+			int near = Array.FindIndex(points, p => (p.position - mover.position).magnitude <= 2.2f) + 1;
+			if (near > 0 && (visits.Count == 0 || visits[^1] != near)) visits.Add(near);
+		}
+		return visits.ToArray();
+	}
+
 	[Fact]
 	public void CarsLoopTheirPointsAndOneHittingThePlayerEndsTheGame()
 	{
 		Load(2);
 		Tap("Phone.2");
 		var car = C<car_movement>("car1");
-		var points = new[] { car.point1, car.point2, car.point3, car.point4 };
-		var visits = new System.Collections.Generic.List<int>();
-		for (int i = 0; i < 3000 && visits.Count < 5; i++)
-		{
-			EngineHost.Frame(Step);
-			int near = Array.FindIndex(points, p => (p.position - car.transform.position).magnitude <= 2.2f) + 1;
-			if (near > 0 && (visits.Count == 0 || visits[^1] != near)) visits.Add(near);
-		}
+		var visits = Visits(car.transform, 5, car.point1, car.point2, car.point3, car.point4);
 		Assert.Equal(new[] { 1, 2, 3, 4, 1 }, visits);
 		var pose = (Pos("Character-Platformer-01-Red"), O("Character-Platformer-01-Red").transform.rotation);
 		Walk(O("car1"));
@@ -230,14 +236,7 @@ public class MissionTests
 	{
 		Load(2);
 		var walker = C<people_walking>("walker");
-		var ends = new[] { walker.point1, walker.point2 };
-		var visits = new System.Collections.Generic.List<int>();
-		for (int i = 0; i < 1500 && visits.Count < 3; i++)
-		{
-			EngineHost.Frame(Step);
-			int near = Array.FindIndex(ends, p => (p.position - walker.transform.position).magnitude <= 2.2f) + 1;
-			if (near > 0 && (visits.Count == 0 || visits[^1] != near)) visits.Add(near);
-		}
+		var visits = Visits(walker.transform, 3, walker.point1, walker.point2);
 		Assert.Equal(new[] { 1, 2, 1 }, visits);
 		timer.gameover = true;
 		var still = Pos("walker");
