@@ -2,6 +2,7 @@
 // runs frames for the commands typed on standard input, one a line, until the input ends or the game quits.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,6 +10,8 @@ using UnityEngine.UI;
 const float step = 0.02f;
 const string help = "Commands: click OBJECT METHOD | tap [OBJECT] | walk OBJECT | wait SECONDS | hold KEY | release KEY | show OBJECT";
 Scenes.Register();
+// Saved values beside Example.dll; deleting the file starts as a fresh install.
+EngineHost.KeepPrefs(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs"));
 EngineHost.Load(0);
 Console.WriteLine(help);
 // A frame for the command, and one more after a scene load, so that the new scene has started.

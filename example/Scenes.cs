@@ -48,7 +48,8 @@ public static class Scenes
 	static void Menu()
 	{
 		new GameObject("MainMenu", typeof(MainMenu));
-		new GameObject("BgSound", typeof(AudioSource), typeof(BgSoundController));
+		// Its AudioSource plays on load (Play On Awake in the Unity scene).
+		new GameObject("BgSound", typeof(AudioSource), typeof(BgSoundController)).GetComponent<AudioSource>().Play();
 		UI("store", 525, 1);
 		UI("store1", 525, 1);
 		UI("notenoughcash", 525, 1);

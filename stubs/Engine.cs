@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -237,8 +238,14 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static Dictionary<string, int> ints = new Dictionary<string, int>();
+		// The file that keeps the values beyond the program, when the host names one.
+		internal static string file;
 		public static int GetInt(string key) => ints.TryGetValue(key, out var v) ? v : 0;
-		public static void SetInt(string key, int value) => ints[key] = value;
+		public static void SetInt(string key, int value)
+		{
+			ints[key] = value;
+			if (file != null) File.WriteAllLines(file, ints.Select(p => p.Key + " " + p.Value));
+		}
 	}
 
 	public static class Application

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine.Advertisements;
@@ -34,12 +35,20 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray()) Object.Destroy(go);
-			scenes.Clear(); PlayerPrefs.ints.Clear(); keys.Clear(); taps.Clear();
+			scenes.Clear(); PlayerPrefs.ints.Clear(); PlayerPrefs.file = null; keys.Clear(); taps.Clear();
 			pending = -1; mouseDown = quit = false; adReady = true; adResult = ShowResult.Finished; openedURL = null;
 			Screen.sleepTimeout = 0;
 		}
 
 		public static void Register(string name, Action build) => scenes.Add((name, build));
+
+		// Saved values outlive the program in that file, as on a device: read now, written when one is set.
+		public static void KeepPrefs(string path)
+		{
+			PlayerPrefs.file = path;
+			if (!File.Exists(path)) return;
+			foreach (var line in File.ReadAllLines(path)) { int cut = line.LastIndexOf(' '); PlayerPrefs.ints[line[..cut]] = int.Parse(line[(cut + 1)..]); }
+		}
 
 		// Every object but the kept ones is destroyed, then the scene's code builds it anew.
 		public static void Load(int index)
