@@ -32,7 +32,7 @@ public class CollisionDetection : MonoBehaviour {
             touch = true;
             GameObject.Find("Character-Platformer-01-Red").GetComponent<Controller3DExample>().enabled = false;
             GameObject.Find("Character-Platformer-01-Red").GetComponent<BoxCollider>().enabled = false;
-            GameObject.Find("Character-Platformer-01-Red").GetComponent<Animator>().enabled = false;
+            GameObject.Find("Character-Platformer-01-Red").GetComponent<Animator>().enabled = true;
             GameObject.Find("Character-Platformer-01-Red").transform.position = new Vector3(-30.07f, 1.35f, 54.13f);
             GameObject.Find("Character-Platformer-01-Red").transform.eulerAngles = new Vector3(0, 180, 0);
             GameObject.Find("Sphere").GetComponent<Animator>().enabled = false;

@@ -20,9 +20,9 @@ public class ReachPoint : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-	// Random.Range with int arguments excludes the upper bound, so number is 0 to 19, one index
-	// per destination building in array, ladders and characters.
-	number = Random.Range(0, 20);
+	// The Hospital flag picks 9; otherwise Random.Range with int arguments excludes the upper
+	// bound, so number is 0 to 19, one index per destination building in array, ladders and characters.
+	number = PlayerPrefs.GetInt ("Hospital") == 1 ? 9 : Random.Range(0, 20);
         // Indices 8 and 15 are remapped to 12, so those two buildings are never chosen here; 12 is
         // therefore picked three times as often as any other index.
         if((number == 8) ||(number == 15))
@@ -43,9 +43,7 @@ public class ReachPoint : MonoBehaviour {
 		}
 		// MiniCam starts full screen; the first tap shrinks it to a corner inset.
 		GameObject.Find ("MiniCam").GetComponent<Camera> ().rect = new Rect (0, 0, 1f, 1f);
-		// The Hospital flag overrides the random pick with 9 after the capsule and target were
-		// already placed for the random index, so the marker can point elsewhere than the ladder
-		// and character used later.
+		// The Hospital flag, which already chose building 9 above, also hands the player the hammer.
 		if (PlayerPrefs.GetInt ("Hospital") == 1) {
 		number=9;
 			playerhammer.SetActive (true);
@@ -91,11 +89,11 @@ public class ReachPoint : MonoBehaviour {
         if(CollisionDetection.touch)
         {
 	            joystick.SetActive(false);
-	            // The coroutine starts on this object right before it is deactivated, and a
-	            // deactivated object stops its coroutines, so the Run flag may never be set.
-	            StartCoroutine (wait());
         	ladders[number].SetActive(true);
 	        characters [number] .SetActive (true);
+	            // This object is deactivated below, which would stop its own coroutines, so the
+	            // coroutine runs on the worker, which stays active.
+	            characters [number].GetComponent<upstairs> ().StartCoroutine (wait());
 	        gameObject.SetActive(false);
 	        // Scaling to zero is a second way of hiding it besides SetActive(false).
 	        gameObject.transform.localScale=new Vector3(0,0,0);

@@ -26,9 +26,9 @@ public class upstairs : MonoBehaviour {
 			GameObject.Find ("people").SetActive(false);
 			GameObject.Find ("Cars").SetActive(false);
 
-			// The hammer object is activated before the scale checks below, so that
-			// GameObject.Find, which only returns active objects, can reach it there.
-			if(PlayerPrefs.GetInt("Hospital")==1)
+			// GameObject.Find only returns active objects, so an inactive hammer is passed over
+			// here as in the scale checks below.
+			if(PlayerPrefs.GetInt("Hospital")==1 && GameObject.Find("hammer"))
 			{
 				GameObject.Find ("hammer").SetActive(true);
 			}

@@ -92,6 +92,7 @@ public class MissionTests
 		}
 		Load(2, ("Hospital", 1), ("Wrench", 0));
 		Assert.Equal(9, ReachPoint.number);
+		Assert.Equal((O("target9"), -10f), (Target, Pos("capsule").x));
 		Assert.True(O("player hammer").activeSelf);
 		Assert.False(O("player wrench").activeSelf || O("player driver").activeSelf);
 	}
@@ -104,16 +105,18 @@ public class MissionTests
 		var target = Target;
 		Walk(target);
 		var player = O("Character-Platformer-01-Red");
-		Assert.False(player.GetComponent<Controller3DExample>().enabled || player.GetComponent<BoxCollider>().enabled || player.GetComponent<Animator>().enabled);
+		Assert.False(player.GetComponent<Controller3DExample>().enabled || player.GetComponent<BoxCollider>().enabled);
 		Near(new Vector3(-30.07f, 1.35f, 54.13f), player.transform.position);
 		Near(180, player.transform.eulerAngles.y);
-		Assert.True(player.GetComponent<Animator>().GetBool("handnomi"));
+		Assert.True(player.GetComponent<Animator>().enabled && player.GetComponent<Animator>().GetBool("handnomi"));
 		Assert.Equal(0, Scale("Sphere").x);
 		Assert.False(target.GetComponent<BoxCollider>().enabled);
 		Assert.True(Tutoria.pointtaped && C<ScaleBtnEffect>("stairsbutton").enabled);
 		Assert.Equal((1f, 0.35f, 0.3f), (Scale("instructions").x, Scale("tips").x, Scale("tips").y));
 		Assert.False(O("joystick").activeSelf || O("map").activeSelf);
 		Assert.True(O("ladder" + ReachPoint.number).activeSelf && Worker.activeSelf);
+		Wait(1.05f);
+		Assert.True(Worker.GetComponent<Animator>().GetBool("Run"));
 	}
 
 	[Fact]
@@ -141,6 +144,14 @@ public class MissionTests
 		Arrive(2, ("Hospital", 1), ("Driver", 1));
 		Assert.Equal((0f, 0f, 10f), (Scale("Wrench").x, Scale("s-driver").x, Scale("hammer").x));
 		Assert.False(C<SkinnedMeshRenderer>("cap").enabled);
+		// A hammer that starts hidden is passed over, and the rest of the start still runs.
+		Load(2, ("Hospital", 1), ("Hat", 1));
+		O("hammer").SetActive(false);
+		Tap("Phone.2");
+		Tap();
+		Walk(Target);
+		Wait(Step);
+		Assert.True(C<SkinnedMeshRenderer>("cap").enabled);
 	}
 
 	[Fact]
