@@ -45,10 +45,16 @@ static class Game
 	public static GameObject Target => Array.Find(C<ReachPoint>("map").array, t => t.activeSelf);
 	public static GameObject Worker => O("worker" + ReachPoint.number);
 
-	// Loads a mission, taps the phone and the map, and walks into the chosen building.
+	// Loads a mission and reaches the chosen building.
 	public static void Arrive(int scene, params (string, int)[] prefs)
 	{
 		Load(scene, prefs);
+		Reach();
+	}
+
+	// Taps the phone and the map, and walks into the chosen building.
+	public static void Reach()
+	{
 		Tap("Phone.2");
 		Tap();
 		Walk(Target);

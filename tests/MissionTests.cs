@@ -147,10 +147,7 @@ public class MissionTests
 		// A hammer that starts hidden is passed over, and the rest of the start still runs.
 		Load(2, ("Hospital", 1), ("Hat", 1));
 		O("hammer").SetActive(false);
-		Tap("Phone.2");
-		Tap();
-		Walk(Target);
-		Wait(Step);
+		Reach();
 		Assert.True(C<SkinnedMeshRenderer>("cap").enabled);
 	}
 
