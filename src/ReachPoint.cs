@@ -106,91 +106,91 @@ public class ReachPoint : MonoBehaviour {
             // value.
             if(number==0)
             {
-                iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -30f, "y", 7.1f, "z", 51.98f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -30f, "y", 7.1f, "z", 51.98f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
             }
             if(number==1)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.1f, "y", 7.1f, "z", 94.5f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.1f, "y", 7.1f, "z", 94.5f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==2)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.29f, "y", 7.1f, "z", 101.6f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.29f, "y", 7.1f, "z", 101.6f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==3)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 21.67f, "y", 7.1f, "z", 64.03f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 21.67f, "y", 7.1f, "z", 64.03f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==4)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 28.26f, "y", 7.1f, "z", 70.46f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 28.26f, "y", 7.1f, "z", 70.46f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==5)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 10.35f, "y", 7.1f, "z", 130.68f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 10.35f, "y", 7.1f, "z", 130.68f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==6)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -4.48f, "y", 7.1f, "z", 130.75f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -4.48f, "y", 7.1f, "z", 130.75f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==7)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -18.23f, "y", 7.1f, "z", 147.21f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -18.23f, "y", 7.1f, "z", 147.21f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==9)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -40.22f, "y", 7.1f, "z", 147.61f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -40.22f, "y", 7.1f, "z", 147.61f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==10)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -40.2f, "y", 7.1f, "z", 154.98f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -40.2f, "y", 7.1f, "z", 154.98f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==11)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -22.38f, "y", 7.1f, "z", 154.56f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -22.38f, "y", 7.1f, "z", 154.56f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==12)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -33.06f, "y", 7.1f, "z", 123.78f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -33.06f, "y", 7.1f, "z", 123.78f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==13)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -26.36f, "y", 7.1f, "z", 101.36f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -26.36f, "y", 7.1f, "z", 101.36f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==14)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -38.71f, "y", 7.1f, "z", 74.25f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -38.71f, "y", 7.1f, "z", 74.25f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==16)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -14.6f, "y", 7.1f, "z", 94.51f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -14.6f, "y", 7.1f, "z", 94.51f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==17)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 16.68f, "y", 7.1f, "z", 87.05f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 16.68f, "y", 7.1f, "z", 87.05f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==18)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -4.26f, "y", 7.1f, "z", 87.4f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", -4.26f, "y", 7.1f, "z", 87.4f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             if(number==19)
             {
-                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.36f, "y", 7.1f, "z", 115.96f, "easetype", iTween.EaseType.linear,"oncomplete","xyz","oncompletetarget", gameObject ));
+                   iTween.MoveTo(characters[number], iTween.Hash("delay",2f,"x", 9.36f, "y", 7.1f, "z", 115.96f, "easetype", iTween.EaseType.linear,"oncomplete","placeCamera","oncompletetarget", gameObject ));
 
             }
             }

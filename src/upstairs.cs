@@ -312,76 +312,76 @@ public class upstairs : MonoBehaviour {
 								// After a 1 second delay, the worker moves in a straight line to y
 								// 7.1, next to the lamp for this point. The x and z values are
 								// close to the light position but not equal to it.
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -30f, "y", 7.1f, "z", 51.98f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -30f, "y", 7.1f, "z", 51.98f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 														,"oncompletetarget", gameObject));
 						}
 						if (ReachPoint.number == 1) {
-								iTween.MoveTo (this.gameObject, iTween.Hash	("delay", 1f, "x", 009.1f, "y", 7.1f, "z", 094.5f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash	("delay", 1f, "x", 009.1f, "y", 7.1f, "z", 094.5f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 2) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 009.29f, "y", 7.1f, "z", 101.6f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 009.29f, "y", 7.1f, "z", 101.6f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 3) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 21.67f, "y", 7.1f, "z", 064.03f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 21.67f, "y", 7.1f, "z", 064.03f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 4) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 28.26f, "y", 7.1f, "z", 070.46f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 28.26f, "y", 7.1f, "z", 070.46f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 5) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 10.35f, "y", 7.1f, "z", 130.68f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 10.35f, "y", 7.1f, "z", 130.68f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 6) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -004.48f, "y", 7.1f, "z", 130.75f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -004.48f, "y", 7.1f, "z", 130.75f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 7) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -18.23f, "y", 7.1f, "z", 147.21f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -18.23f, "y", 7.1f, "z", 147.21f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 9) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -40.22f, "y", 7.1f, "z", 147.61f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -40.22f, "y", 7.1f, "z", 147.61f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 10) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -40.2f, "y", 7.1f, "z", 154.98f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -40.2f, "y", 7.1f, "z", 154.98f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 11) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -22.38f, "y", 7.1f, "z", 154.56f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -22.38f, "y", 7.1f, "z", 154.56f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 12) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -33.06f, "y", 7.1f, "z", 123.78f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -33.06f, "y", 7.1f, "z", 123.78f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 13) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -26.36f, "y", 7.1f, "z", 101.36f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -26.36f, "y", 7.1f, "z", 101.36f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 14) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -38.71f, "y", 7.1f, "z", 074.25f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -38.71f, "y", 7.1f, "z", 074.25f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 			 
 						if (ReachPoint.number == 16) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -14.6f, "y", 7.1f, "z", 94.51f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -14.6f, "y", 7.1f, "z", 94.51f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 17) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 16.68f, "y", 7.1f, "z", 87.05f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 16.68f, "y", 7.1f, "z", 87.05f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 18) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -4.26f, "y", 7.1f, "z", 87.4f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", -4.26f, "y", 7.1f, "z", 87.4f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						if (ReachPoint.number == 19) {
-								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 9.36f, "y", 7.1f, "z", 115.96f, "easetype", iTween.EaseType.linear, "oncomplete", "xyz"
+								iTween.MoveTo (this.gameObject, iTween.Hash ("delay", 1f, "x", 9.36f, "y", 7.1f, "z", 115.96f, "easetype", iTween.EaseType.linear, "oncomplete", "placeCamera"
 																,"oncompletetarget",gameObject));
 						}
 						
@@ -424,7 +424,7 @@ public class upstairs : MonoBehaviour {
 	/// <summary>
 	/// Puts the camera 7 units below and 13 behind its parent, tilted -30 degrees on x.
 	/// </summary>
-	void xyz()
+	void placeCamera()
 	{
 	
 		if(GameObject.Find ("Camera").activeInHierarchy)
