@@ -42,7 +42,7 @@ public class CollisionDetection : MonoBehaviour {
             anim.SetBool("handnomi", true);
             anim.SetBool("Idle", false);
             // Disabling this trigger stops later contacts from re-running the freeze.
-            GetComponent<Transform>().GetComponent<BoxCollider>().enabled = false;
+            GetComponent<BoxCollider>().enabled = false;
             transform.localScale = new Vector3(0, 0, 0);
             Tutoria.pointtaped = true;
             // Each UI object is optional: Find returns null for missing or inactive ones, which
