@@ -45,8 +45,8 @@ public class MainMenu : MonoBehaviour {
             Application.Quit();
         }
         
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 	public void More()

@@ -230,6 +230,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
