@@ -210,7 +210,7 @@ public class MainMenu : MonoBehaviour {
 			if (GameObject.Find("failvideo"))
 			{
 				GameObject.Find("failvideo").GetComponent<RectTransform>().localScale=new Vector2(1,1);
-				StartCoroutine(renable(GameObject.Find("failvideo")));
+				StartCoroutine(hidePopup(GameObject.Find("failvideo")));
 			}
 		}
 
@@ -226,7 +226,7 @@ public class MainMenu : MonoBehaviour {
 			if (GameObject.Find("congo"))
 			{
 			GameObject.Find("congo").GetComponent<RectTransform>().localScale=new Vector2(1,1);
-				StartCoroutine(renable(GameObject.Find("congo")));
+				StartCoroutine(hidePopup(GameObject.Find("congo")));
 			}
 
 		}
@@ -346,7 +346,7 @@ public class MainMenu : MonoBehaviour {
 	/// After four seconds this hides any pop-up passed in by scaling it back to zero. It holds the
 	/// reference it was given, so it does not look the object up again.
 	/// </summary>
-	IEnumerator renable(GameObject obj)
+	IEnumerator hidePopup(GameObject obj)
 	{
 		yield return new WaitForSeconds (4);
 		Debug.Log (obj.name);
